@@ -1,0 +1,6 @@
+namespace IxreVik.Game.Chess
+{
+    public class EngineConfigItem
+    {
+    }
+}
