@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 
 [Serializable]
-internal sealed class ApplicationFailure : FailureBase
+internal sealed class ApplicationFailure : AppFailureException
 {
     /// <summary>
     /// Deserialization constructor, used by the formatter; private is enough because the class is

@@ -1,10 +1,10 @@
 using System;
 
 /// <summary>
-/// Sealed, with no state of its own: each constructor passes its arguments unchanged to ErrorBase,
+/// Sealed, with no state of its own: each constructor passes its arguments unchanged to WrappedException,
 /// so how the message and the inner exception are stored and reported is decided there, not here.
 /// </summary>
-internal sealed class ChainedException : ErrorBase
+internal sealed class ChainedException : WrappedException
 {
     /// <summary>
     /// Initializes a new instance of the <see cref="T:System.Exception" /> class.
