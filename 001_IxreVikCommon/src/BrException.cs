@@ -4,7 +4,7 @@ namespace IxreVik.Common
 {
     public class BrException : Exception
     {
-        private MyErrorTypeEnum MyErrorType { get; set; }
+        public MyErrorTypeEnum MyErrorType { get; private set; }
         public BrException(string message)
             : base(message)
         {
