@@ -19,7 +19,7 @@ namespace IxreVik.Game.Chess
             string mode = ZensaNorArgs ?? (cliArgs.Length > 1 ? cliArgs[1] : "");
 
             Config config = new Config();
-            MySecondOne injection = new DefaultInjection2();
+            IInjection2 injection = new DefaultInjection2();
             Solution solution = new Solution();
             injection.AfterInjectionLoaded(config);
             injection.BeforeSolutionInitialized(solution);

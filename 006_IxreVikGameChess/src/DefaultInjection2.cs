@@ -6,7 +6,7 @@ namespace IxreVik.Game.Chess
     /// Each hook is intentionally empty, so the engine's plug-in lifecycle runs with no added
     /// behaviour.
     /// </summary>
-    public class DefaultInjection2 : MySecondOne
+    public class DefaultInjection2 : IInjection2
     {
         public void AfterInjectionLoaded(Config config)
         {

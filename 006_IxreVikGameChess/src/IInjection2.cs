@@ -6,7 +6,7 @@ namespace IxreVik.Game.Chess
     /// The plug-in hooks, called by App in this order: AfterInjectionLoaded,
     /// BeforeSolutionInitialized, AfterSolutionInitialized, then EngineInterval on each tick.
     /// </summary>
-    public interface MySecondOne
+    public interface IInjection2
     {
         void AfterInjectionLoaded(Config config);
 
