@@ -14,7 +14,7 @@ namespace IxreVik.Common.ThreadHelper
 
         public SafeThreadHelper()
         {
-            Cather = DefautCather;
+            Cather = DefaultCather;
         }
 
         public SafeThreadHelper(Action<Exception> cather)
@@ -67,7 +67,7 @@ namespace IxreVik.Common.ThreadHelper
             }
         }
 
-        void DefautCather(Exception ex)
+        void DefaultCather(Exception ex)
         {
             string strError = ex.ToString();
             Trace.WriteLine(strError);
