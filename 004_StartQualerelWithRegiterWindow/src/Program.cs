@@ -23,7 +23,7 @@ namespace StartQualerelWithRegiterWindow
                 // too, Process.Start throws and the launcher exits with that exception.
                 path = Path.Combine(folder.Parent.FullName, "QualerelChess.exe");
                 System.Diagnostics.Process.Start(path, "register");
-            };
+            }
         }
     }
 }

@@ -25,8 +25,7 @@ namespace IxreVik.Common.ThreadHelper
         public SafeThread CreateSafeThread()
         {
             Thread thread = new Thread(SafeWrapper);
-            SafeThread safeThread = new SafeThread(thread);
-            return safeThread;
+            return new SafeThread(thread);
         }
 
         public void QueueUserWorkItem(ThreadStart action)
