@@ -20,7 +20,7 @@ namespace IxreVik.Common
             object retval = null;
             // Lookup is by exact, case-sensitive public property name; a null ob throws
             // NullReferenceException here.
-            System.Reflection.PropertyInfo pi = ob.GetType().GetProperty(propertyName);
+            PropertyInfo pi = ob.GetType().GetProperty(propertyName);
             if (pi != null)
             {
                 retval = pi.GetValue(ob, null);
@@ -35,7 +35,7 @@ namespace IxreVik.Common
         /// <param name="value"></param>
         public static void SetPropertyValue(this object ob, string propertyName, object value)
         {
-            System.Reflection.PropertyInfo pi = ob.GetType().GetProperty(propertyName);
+            PropertyInfo pi = ob.GetType().GetProperty(propertyName);
             // An unknown name is ignored; value must be assignable to the property type, or
             // SetValue throws.
             if (pi != null)
@@ -53,7 +53,7 @@ namespace IxreVik.Common
         {
             Type retval = null;
             // Null means no public property of that name was found.
-            System.Reflection.PropertyInfo pi = ob.GetType().GetProperty(propertyName);
+            PropertyInfo pi = ob.GetType().GetProperty(propertyName);
             if (pi != null)
             {
                 retval = pi.PropertyType;

@@ -15,14 +15,14 @@ namespace StartQualerelWithRegiterWindow
             String path = Path.Combine(folder.FullName, "QualerelChess.exe");
             if (File.Exists(path))
             {
-                System.Diagnostics.Process.Start(path, "register");
+                Process.Start(path, "register");
             }
             else
             {
                 // Fallback to the parent folder is not checked; if the program is missing there
                 // too, Process.Start throws and the launcher exits with that exception.
                 path = Path.Combine(folder.Parent.FullName, "QualerelChess.exe");
-                System.Diagnostics.Process.Start(path, "register");
+                Process.Start(path, "register");
             }
         }
     }

@@ -72,7 +72,7 @@ namespace IxreVik.Common.ThreadHelper
                     }
                     catch (System.Exception e)
                     {
-                        System.Diagnostics.Trace.WriteLine(_name + " PacketReceivedStart() " + e.ToString());
+                        Trace.WriteLine(_name + " PacketReceivedStart() " + e.ToString());
                     }
                 }
                 Trace.WriteLine(_name + " End PacketReceivedStart");
@@ -84,7 +84,7 @@ namespace IxreVik.Common.ThreadHelper
             }
             catch (System.Exception e)
             {
-                System.Diagnostics.Trace.WriteLine(_name + " PacketReceivedStart() " + e.ToString());
+                Trace.WriteLine(_name + " PacketReceivedStart() " + e.ToString());
             }
         }
         public void Enqueue(T message)
